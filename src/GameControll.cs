@@ -257,11 +257,6 @@ public class GameControll : MonoBehaviour {
 		Panel3.transform.position = transform3.transform.position;
 
 		#region Save and start change random
-		// The balance is saved before this spin's stake and payout are applied, so those changes
-		// reach storage only at the next settled spin.
-		PlayerPrefs.SetInt ("savescore", Money);
-		PlayerPrefs.Save ();
-
 		// The int overload of Random.Range excludes its upper bound, so each cell gets a whole
 		// number from 1 to 9. Each number picks the sprite of the same index, and equality on
 		// these floats compares exact whole values.
@@ -708,6 +703,11 @@ public class GameControll : MonoBehaviour {
 		}
 		#endregion
 		#endregion
+
+		// The balance is saved after this spin's stake and payout are applied, so storage holds
+		// the balance shown.
+		PlayerPrefs.SetInt ("savescore", Money);
+		PlayerPrefs.Save ();
 				}
 			}
 		}
