@@ -16,7 +16,7 @@ public class SlotScene {
 
 	public GameControll game;
 	public GameObject[] reels = new GameObject[3];
-	// Cell n - 1 is imagen, on reel (n - 1) / 3 + 1, row (n - 1) % 3 + 1; panels holds the panel behind it.
+	// cells[n - 1] is image n, on reel (n - 1) / 3 + 1, row (n - 1) % 3 + 1; panels[n - 1] is the panel behind it.
 	public Image[] cells = new Image[9];
 	public Image[] panels = new Image[9];
 
