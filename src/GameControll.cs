@@ -114,6 +114,9 @@ public class GameControll : MonoBehaviour {
 		Ran7 = Random.Range (1, 10);
 		Ran8 = Random.Range (1, 10);
 		Ran9 = Random.Range (1, 10);
+		// The middle reel's cells start at 0, which no symbol has, so no line of three matches and
+		// nothing is lit or played before the first spin.
+		Ran4 = Ran5 = Ran6 = 0;
 
 		// All nine cells start in colorStart, so no line shows as a win before the first spin.
 		Panel11.GetComponent <Image>().color = colorStart;
@@ -242,7 +245,7 @@ public class GameControll : MonoBehaviour {
 		// the stake, shows the sprites and pays out.
 		if (Panel1.transform.position.y < transform11.transform.position.y) {
 			if (Panel2.transform.position.y < transform22.transform.position.y) {
-				if (Panel1.transform.position.y < transform22.transform.position.y) {
+				if (Panel3.transform.position.y < transform33.transform.position.y) {
 					
 				
 		
@@ -715,10 +718,13 @@ public class GameControll : MonoBehaviour {
 	
 	public void OnRate () {
 		// The stake steps up by 10 on each press and wraps from 100 back to 10. It always stays
-		// within 10..100 in steps of 10.
-		Rate = Rate + 10;
-		if (Rate > 100) {
-			Rate = 10;
+		// within 10..100 in steps of 10. While a spin is under way the collider is off and the
+		// stake stays, so the spin is settled at the stake it was accepted with.
+		if (PanelColider.GetComponent <BoxCollider2D>().enabled) {
+			Rate = Rate + 10;
+			if (Rate > 100) {
+				Rate = 10;
+			}
 		}
 	}
 	

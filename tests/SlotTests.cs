@@ -78,6 +78,13 @@ public class SlotTests {
 			bets += scene.game.textBeet.text + " ";
 		}
 		Assert.Equal ("20 30 40 50 60 70 80 90 100 10 ", bets);
+
+		// A press while a spin is under way leaves the stake it was accepted with.
+		SlotScene spinning = Open (10);
+		spinning.game.OnStart ();
+		spinning.Run ("bet");
+		Assert.Equal ("10", spinning.game.textBeet.text);
+		Assert.Equal (Pay (spinning, 10), spinning.game.Money);
 	}
 
 	[Fact]
@@ -109,6 +116,11 @@ public class SlotTests {
 	public void SettlingPutsTheReelsBackTakesTheStakeAndPaysTheNewSymbols () {
 		SlotScene scene = Open (100);
 		scene.game.OnStart ();
+		// Nothing settles while the third reel is still above its stop marker.
+		scene.reels[0].transform.position = scene.reels[1].transform.position = new Vector3 (0, SlotScene.Stop - 1, 0);
+		scene.Frame ();
+		Assert.False (Collider (scene).enabled);
+		Assert.Equal (100, scene.game.Money);
 		while (!Collider (scene).enabled) {
 			scene.Frame ();
 		}
