@@ -557,8 +557,8 @@ public class GameControll : MonoBehaviour {
 		// of 100, a line of 9s pays 90 × 100 / 5 = 1800. Each line is checked on its own, so one
 		// spin can pay several lines.
 		if (Ran1 == 1 && Ran4 == 1 && Ran7 == 1 && image1.sprite == Image1 && image4.sprite == Image1 && image7.sprite == Image1) {
-			// Line stays 5 in this class, so the division never sees zero. A smaller Rate
-			// truncates, for example 10 × 7 / 5 gives 14.
+			// Line stays 5 in this class, so the division never sees zero. Rate stays a multiple
+			// of 10, so the division is exact.
 			Money = Money + 10 * Rate /Line;
 		}
 		if (Ran1 == 2 && Ran4 == 2 && Ran7 == 2 && image1.sprite == Image2 && image4.sprite == Image2 && image7.sprite == Image2) {
